@@ -20,7 +20,7 @@ namespace cet2010
         private void btnFanHui_Click(object sender, EventArgs e)
         {
             frmLogin f = new frmLogin();
-            f.Owner = this;
+            f.Owner = this.Owner;
             f.ShowInTaskbar = false;
             f.Show();
             Close();

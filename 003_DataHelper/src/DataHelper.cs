@@ -523,9 +523,9 @@ namespace DataHelper
             string List;
             try
             {
-                // Fixed server and database; unlike the OleDb classes, this string does not use
-                // CurrentDirectory.
-                List = "server=203.0.113.10;database=CET4;uid=exam_user;Password=<DB_PASSWORD>";
+                // The connection string named CET4 in the program's configuration file; unlike the
+                // OleDb classes, this string does not use CurrentDirectory.
+                List = System.Configuration.ConfigurationManager.ConnectionStrings["CET4"].ConnectionString;
             }
             catch (Exception e)
             {

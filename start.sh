@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Starts the program on the current display, with the SQL Server stand-in when nothing listens on 1433.
+set -e
+cd "$(dirname "$0")"
+./setup.sh
+if ! (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
+    mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 1433 &
+    for i in $(seq 50); do (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+fi
+MONO_IOMAP=all exec mono 002_cet2010/bin/Debug/net48/cet2010.exe

@@ -49,24 +49,32 @@ namespace cet2010.Tests
         }
 
         /// <summary>
-        /// Runs act and answers each message box that it shows, returning "caption: text" of each.
+        /// Runs act and answers each dialog that it shows with answer, returning what read finds in each.
         /// </summary>
-        protected static List<string> Messages(Action act, DialogResult answer = DialogResult.OK)
+        protected static List<string> Dialogs(Action act, Func<Form, string> read, DialogResult answer = DialogResult.OK)
         {
             List<string> seen = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
-                    seen.Add(box.Text + ": " + Field(box, "msgbox_text"));
-                    box.DialogResult = answer;
+                    seen.Add(read(dialog));
+                    dialog.DialogResult = answer;
                 }
             };
             timer.Start();
             act();
             timer.Dispose();
             return seen;
+        }
+
+        /// <summary>
+        /// The message boxes that act shows, as "caption: text".
+        /// </summary>
+        protected static List<string> Messages(Action act, DialogResult answer = DialogResult.OK)
+        {
+            return Dialogs(act, box => box.Text + ": " + Field(box, "msgbox_text"), answer);
         }
 
         protected IEnumerable<T> Screens<T>() where T : Form

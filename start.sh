@@ -7,4 +7,7 @@ if ! (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
     mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 1433 &
     for i in $(seq 50); do (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 fi
-MONO_IOMAP=all exec mono 002_cet2010/bin/Debug/net48/cet2010.exe
+# Mono names another process after its runtime's file, so the program runs under a copy of the runtime
+# named cet2010: its check for a copy already running then finds one, as on Windows.
+cp -u "$(readlink -f "$(command -v mono)")" 002_cet2010/bin/Debug/net48/cet2010
+MONO_IOMAP=all exec 002_cet2010/bin/Debug/net48/cet2010 002_cet2010/bin/Debug/net48/cet2010.exe

@@ -21,19 +21,40 @@ namespace cet2010.Tests
             Assert.False(login.ShowInTaskbar);
         }
 
+        /// <summary>
+        /// Runs the main window as Program does, so that message boxes are owned by it and stay in its
+        /// OwnedForms, hidden, once answered.
+        /// </summary>
         [Fact]
         public void MainWindowClosesWithTheLastScreenOnly()
         {
             frmMain main = new frmMain();
-            main.Show();
-            Application.DoEvents();
-            Click(main.OwnedForms.OfType<frmLogin>().Single(), "btnReg");
-            WaitFor(() => main.IsDisposed, 600);
-            Assert.False(main.IsDisposed);
+            bool openWithRegister = false, timedOut = false;
+            Timer user = new Timer { Interval = 300 };
+            user.Tick += delegate
+            {
+                user.Stop();
+                frmLogin login = main.OwnedForms.OfType<frmLogin>().Single();
+                Assert.Equal(new[] { "友情提示: 用户名不能为空！" }, Messages(() => Click(login, "btnLogin")));
+                Click(login, "btnReg");
+                WaitFor(() => main.IsDisposed, 600);
+                openWithRegister = !main.IsDisposed;
+                main.OwnedForms.OfType<frmRegister>().Single().Close();
+            };
+            Timer guard = new Timer { Interval = 4000 };
+            guard.Tick += delegate
+            {
+                guard.Stop();
+                timedOut = true;
+                main.Dispose();
+            };
+            user.Start();
+            guard.Start();
+            Application.Run(main);
+            guard.Dispose();
 
-            main.OwnedForms.OfType<frmRegister>().Single().Close();
-            WaitFor(() => main.IsDisposed, 2000);
-            Assert.True(main.IsDisposed);
+            Assert.True(openWithRegister);
+            Assert.False(timedOut);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace cet2010
 {
     /// <summary>
     /// The main window, owner of every screen: it opens the login screen when it loads, and closes,
-    /// ending the program, once it owns no open screen.
+    /// ending the program, once no screen that it owns is shown.
     /// </summary>
     internal class frmMain : Form
     {
@@ -30,10 +30,11 @@ namespace cet2010
 
         /// <summary>
         /// A screen opens the next one before it closes, so only the last screen closing leaves none.
+        /// Answered message boxes stay among the owned forms, hidden, so only shown forms count.
         /// </summary>
         private void timScreens_Tick(object sender, EventArgs e)
         {
-            if (OwnedForms.Length == 0)
+            if (!Array.Exists(OwnedForms, f => f.Visible))
             {
                 timScreens.Enabled = false;
                 Close();

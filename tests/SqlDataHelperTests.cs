@@ -83,7 +83,7 @@ namespace cet2010.Tests
         }
 
         [Fact]
-        public void FailingStatementInATransactionCommitsNothing()
+        public void FailingStatementInATransactionCommitsNothingAndRollsBack()
         {
             h.StartTrans();
             h.ExecSQLForTransFix("insert into Tab_Test (ID, Name) values (4, 'd')");
@@ -91,6 +91,8 @@ namespace cet2010.Tests
             Assert.StartsWith("错误描述:1011__", e.Message);
             Assert.False(h.blnTran);
             h.CommitTran();
+            h.RollBackTran();
+            Assert.Equal(ConnectionState.Closed, h.cnn.State);
             Assert.Equal(3, Count());
         }
 

@@ -138,6 +138,7 @@ namespace cet2010
         {
             frmJieXi frmJx = new frmJieXi();
             frmJx.ShowDialog();
+            frmJx.Dispose();
         }
 
         private void WBTopic_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

@@ -380,8 +380,10 @@ namespace cet2010
         private void KeyboardHook(object sender, EventArgs e)
         {
 
-            // A thread id of 0 makes the hook global rather than tied to one thread.
-            intLLKey = SetWindowsHookEx(WH_KEYBOARD_LL, new LowLevelKeyboardProcDelegate(LowLevelKeyboardProc), Marshal.GetHINSTANCE(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0]).ToInt32(), 0);
+            // A thread id of 0 makes the hook global rather than tied to one thread. The delegate is
+            // kept in a field, so it is not collected while the native hook still calls it.
+            LowLevelKeyboardProcHandler = new LowLevelKeyboardProcDelegate(LowLevelKeyboardProc);
+            intLLKey = SetWindowsHookEx(WH_KEYBOARD_LL, LowLevelKeyboardProcHandler, Marshal.GetHINSTANCE(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0]).ToInt32(), 0);
         }
 
         //释放键盘挂钩 
@@ -423,6 +425,8 @@ namespace cet2010
 
         //键盘钩子键值
         private int intLLKey;
+        //键盘钩子回调
+        private LowLevelKeyboardProcDelegate LowLevelKeyboardProcHandler;
         //键盘钩子结构使用
         private KBDLLHOOKSTRUCT lParam;
 

@@ -51,6 +51,7 @@ namespace cet2010
             PublicInfo.strAnswer = Convert.ToString(lstOption.SelectedValue);
             frmSTCX f = new frmSTCX();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void InitializeComponent()

@@ -167,10 +167,9 @@ namespace DataHelper
             catch (Exception e)
             {
 
-                // The flag is cleared before the connection is closed so that a later CommitTran
-                // skips the commit.
+                // The flag is cleared so that a later CommitTran skips the commit. The connection
+                // stays open with its transaction until RollBackTran rolls it back and closes it.
                 blnTran = false;
-                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -196,6 +195,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -236,6 +236,7 @@ namespace DataHelper
             catch (Exception e)
             {
                 myOleDbTransaction.Rollback();
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -309,6 +310,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -340,6 +342,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -369,6 +372,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -422,9 +426,13 @@ namespace DataHelper
         /// </summary>
         public void RollBackTran()
         {
-            // Acts only after a command has failed; while blnTran is true it does nothing.
+            // Acts only after a command has failed, and then closes the connection; while blnTran
+            // is true it does nothing.
             if (blnTran == false)
+            {
                 mySqlTransaction.Rollback();
+                Close();
+            }
         }
         /// <summary>
         /// 开始资料库交易
@@ -466,6 +474,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1009__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -553,7 +562,6 @@ namespace DataHelper
             {
 
                 blnTran = false;
-                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -578,6 +586,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -612,6 +621,7 @@ namespace DataHelper
             catch (Exception e)
             {
                 mySqlTransaction.Rollback();
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -677,6 +687,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -706,6 +717,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -733,6 +745,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -780,12 +793,15 @@ namespace DataHelper
             return List;
         }
         /// <summary>
-        /// 若交易失败，则透过此方法回复交易前的资料状态回复交易前的资料状态(未测试)
+        /// 若交易失败，则透过此方法回复交易前的资料状态回复交易前的资料状态
         /// </summary>
         public void RollBackTran()
         {
             if (blnTran == false)
+            {
                 mySqlTransaction.Rollback();
+                Close();
+            }
         }
         /// <summary>
         /// 开始资料库交易
@@ -817,6 +833,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1009__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -910,7 +927,6 @@ namespace DataHelper
             {
 
                 blnTran = false;
-                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -934,6 +950,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -966,6 +983,7 @@ namespace DataHelper
             catch (Exception e)
             {
                 myOleDbTransaction.Rollback();
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -1029,6 +1047,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -1058,6 +1077,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -1085,6 +1105,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
@@ -1137,7 +1158,10 @@ namespace DataHelper
         public void RollBackTran()
         {
             if (blnTran == false)
+            {
                 mySqlTransaction.Rollback();
+                Close();
+            }
         }
         /// <summary>
         /// 开始资料库交易
@@ -1169,6 +1193,7 @@ namespace DataHelper
             }
             catch (Exception e)
             {
+                Close();
                 string MSSQL = e.Message;
                 e = new Exception("错误描述:1009__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;

@@ -9,5 +9,5 @@ if ! (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
 fi
 # Mono names another process after its runtime's file, so the program runs under a copy of the runtime
 # named cet2010: its check for a copy already running then finds one, as on Windows.
-cp -u "$(readlink -f "$(command -v mono)")" 002_cet2010/bin/Debug/net48/cet2010
-MONO_IOMAP=all exec 002_cet2010/bin/Debug/net48/cet2010 002_cet2010/bin/Debug/net48/cet2010.exe
+cp -u "$(readlink -f "$(command -v mono)")" cet2010/bin/Debug/net48/cet2010
+MONO_IOMAP=all exec cet2010/bin/Debug/net48/cet2010 cet2010/bin/Debug/net48/cet2010.exe

@@ -43,8 +43,7 @@ namespace cet2010
 		{
 			get
 			{
-				object @object = frmLogin.ResourceManager.GetObject("pictureBox2.Image", frmLogin.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)frmLogin.ResourceManager.GetObject("pictureBox2.Image", frmLogin.resourceCulture);
 			}
 		}
 
@@ -52,8 +51,7 @@ namespace cet2010
 		{
 			get
 			{
-				object @object = frmLogin.ResourceManager.GetObject("pictureBox3.Image", frmLogin.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)frmLogin.ResourceManager.GetObject("pictureBox3.Image", frmLogin.resourceCulture);
 			}
 		}
 
@@ -61,8 +59,7 @@ namespace cet2010
 		{
 			get
 			{
-				object @object = frmLogin.ResourceManager.GetObject("pictureBox4.Image", frmLogin.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)frmLogin.ResourceManager.GetObject("pictureBox4.Image", frmLogin.resourceCulture);
 			}
 		}
 
@@ -92,8 +89,7 @@ namespace cet2010
 
 		private void cmbPattrn_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			bool flag = e.KeyChar == '\r';
-			if (flag)
+			if (e.KeyChar == '\r')
 			{
 				this.Log();
 			}
@@ -101,8 +97,7 @@ namespace cet2010
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -289,29 +284,25 @@ namespace cet2010
 
 		private void Log()
 		{
-			bool flag = this.txtUserName.Text.Trim() == "";
-			if (flag)
+			if (this.txtUserName.Text.Trim() == "")
 			{
 				MessageBox.Show("用户名不能为空！", "友情提示");
 			}
 			else
 			{
-				bool flag2 = this.cmbPattrn.SelectedIndex == 1;
-				if (flag2)
+				if (this.cmbPattrn.SelectedIndex == 1)
 				{
 					PublicInfo.strPattern = "Study";
 				}
 				else
 				{
-					bool flag3 = this.cmbPattrn.SelectedIndex == 0;
-					if (flag3)
+					if (this.cmbPattrn.SelectedIndex == 0)
 					{
 						PublicInfo.strPattern = "Exam";
 					}
 					else
 					{
-						bool flag4 = this.cmbPattrn.SelectedIndex == 2;
-						if (flag4)
+						if (this.cmbPattrn.SelectedIndex == 2)
 						{
 							PublicInfo.strPattern = "Special";
 						}
@@ -319,8 +310,7 @@ namespace cet2010
 				}
 				string commandText = "select UID,UserName,PWD,ZKZH,Name,IDNumber,School,Sex,PhotoPath from Tab_User where UserName='" + this.txtUserName.Text.Replace("'", "''") + "' and PWD='" + this.txtPwd.Text.Replace("'", "''") + "'";
 				System.Data.DataSet dataSet = this.DBHelp.GetDataSet(commandText, "User");
-				bool flag5 = dataSet.Tables["User"].Rows.Count > 0;
-				if (flag5)
+				if (dataSet.Tables["User"].Rows.Count > 0)
 				{
 					PublicInfo.intUid = Convert.ToInt32(dataSet.Tables["User"].Rows[0]["UID"]);
 					PublicInfo.strUserName = dataSet.Tables["User"].Rows[0]["ZKZH"].ToString();
@@ -347,69 +337,49 @@ namespace cet2010
 
 		private frmLogin.EnumMousePointPosition MousePointPosition(Size size, MouseEventArgs e)
 		{
-			bool flag = e.X >= -5 | e.X <= size.Width | e.Y >= -5 | e.Y <= size.Height;
-			frmLogin.EnumMousePointPosition result;
-			if (flag)
+			if (e.X >= -Band | e.X <= size.Width | e.Y >= -Band | e.Y <= size.Height)
 			{
-				bool flag2 = e.X < 5;
-				if (flag2)
+				if (e.X < Band)
 				{
-					bool flag3 = e.Y < 5;
-					if (flag3)
+					if (e.Y < Band)
 					{
-						result = frmLogin.EnumMousePointPosition.MouseSizeTopLeft;
-						return result;
+						return frmLogin.EnumMousePointPosition.MouseSizeTopLeft;
 					}
-					flag3 = (e.Y > -5 + size.Height);
-					if (flag3)
+					if (e.Y > -Band + size.Height)
 					{
-						result = frmLogin.EnumMousePointPosition.MouseSizeBottomLeft;
-						return result;
+						return frmLogin.EnumMousePointPosition.MouseSizeBottomLeft;
 					}
-					result = frmLogin.EnumMousePointPosition.MouseSizeLeft;
-					return result;
+					return frmLogin.EnumMousePointPosition.MouseSizeLeft;
 				}
 				else
 				{
-					bool flag4 = e.X > -5 + size.Width;
-					if (flag4)
+					if (e.X > -Band + size.Width)
 					{
-						bool flag5 = e.Y < 5;
-						if (flag5)
+						if (e.Y < Band)
 						{
-							result = frmLogin.EnumMousePointPosition.MouseSizeTopRight;
-							return result;
+							return frmLogin.EnumMousePointPosition.MouseSizeTopRight;
 						}
-						flag5 = (e.Y > -5 + size.Height);
-						if (flag5)
+						if (e.Y > -Band + size.Height)
 						{
-							result = frmLogin.EnumMousePointPosition.MouseSizeBottomRight;
-							return result;
+							return frmLogin.EnumMousePointPosition.MouseSizeBottomRight;
 						}
-						result = frmLogin.EnumMousePointPosition.MouseSizeRight;
-						return result;
+						return frmLogin.EnumMousePointPosition.MouseSizeRight;
 					}
 					else
 					{
-						bool flag6 = e.Y < 5;
-						if (flag6)
+						if (e.Y < Band)
 						{
-							result = frmLogin.EnumMousePointPosition.MouseSizeTop;
-							return result;
+							return frmLogin.EnumMousePointPosition.MouseSizeTop;
 						}
-						flag6 = (e.Y > -5 + size.Height);
-						if (flag6)
+						if (e.Y > -Band + size.Height)
 						{
-							result = frmLogin.EnumMousePointPosition.MouseSizeBottom;
-							return result;
+							return frmLogin.EnumMousePointPosition.MouseSizeBottom;
 						}
-						result = frmLogin.EnumMousePointPosition.MouseDrag;
-						return result;
+						return frmLogin.EnumMousePointPosition.MouseDrag;
 					}
 				}
 			}
-			result = frmLogin.EnumMousePointPosition.MouseSizeNone;
-			return result;
+			return frmLogin.EnumMousePointPosition.MouseSizeNone;
 		}
 
 		private void panel1_MouseDown(object sender, MouseEventArgs e)
@@ -429,8 +399,7 @@ namespace cet2010
 		private void panel1_MouseMove(object sender, MouseEventArgs e)
 		{
 			Control control = sender as Control;
-			bool flag = e.Button != MouseButtons.Left;
-			if (flag)
+			if (e.Button != MouseButtons.Left)
 			{
 				this.m_MousePointPosition = this.MousePointPosition(control.Size, e);
 				switch (this.m_MousePointPosition)
@@ -516,15 +485,13 @@ namespace cet2010
 					control.Top = control.Top + e.Y - this.p.Y;
 					break;
 				}
-				bool flag2 = control.Width < 10;
-				if (flag2)
+				if (control.Width < MinWidth)
 				{
-					control.Width = 10;
+					control.Width = MinWidth;
 				}
-				bool flag3 = control.Height < 10;
-				if (flag3)
+				if (control.Height < MinHeight)
 				{
-					control.Height = 10;
+					control.Height = MinHeight;
 				}
 			}
 		}
@@ -537,8 +504,7 @@ namespace cet2010
 
 		private void txtPwd_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			bool flag = e.KeyChar == '\r';
-			if (flag)
+			if (e.KeyChar == '\r')
 			{
 				this.cmbPattrn.Focus();
 			}
@@ -546,8 +512,7 @@ namespace cet2010
 
 		private void txtUserName_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			bool flag = e.KeyChar == '\r';
-			if (flag)
+			if (e.KeyChar == '\r')
 			{
 				this.txtPwd.Focus();
 			}
@@ -555,8 +520,7 @@ namespace cet2010
 
 		private void cmbPattrn_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.cmbPattrn.Text == "专项练习";
-			if (flag)
+			if (this.cmbPattrn.Text == "专项练习")
 			{
 				this.cmbXuan.Visible = true;
 			}

@@ -199,9 +199,9 @@ namespace cet2010
 
         private bool CheckUserName()
         {
-            string text = txtUserName.Text.Trim().Replace("'", "''");
+            string userName = txtUserName.Text.Trim().Replace("'", "''");
 
-            string sql = "select count(*) from Tab_User where UserName='" + text + "'";
+            string sql = "select count(*) from Tab_User where UserName='" + userName + "'";
 
             DataHelper.DataHelper.CurrentDirectory = _strCurrentDirectory;
 
@@ -217,11 +217,11 @@ namespace cet2010
         {
             string fileExtension = System.IO.Path.GetExtension(txtPhotoPath.Text);
 
-            string text = DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
+            string fileName = DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
 
-            System.IO.File.Copy(txtPhotoPath.Text, _strCurrentDirectory + "\\MediaFile\\" + text, true);
+            System.IO.File.Copy(txtPhotoPath.Text, _strCurrentDirectory + "\\MediaFile\\" + fileName, true);
 
-            return text;
+            return fileName;
         }
 
         protected override void Dispose(bool disposing)
@@ -554,15 +554,15 @@ namespace cet2010
 
         private EnumMousePointPosition MousePointPosition(Size size, MouseEventArgs e)
         {
-            if (e.X >= -5 | e.X <= size.Width | e.Y >= -5 | e.Y <= size.Height)
+            if (e.X >= -Band | e.X <= size.Width | e.Y >= -Band | e.Y <= size.Height)
             {
-                if (e.X < 5)
+                if (e.X < Band)
                 {
-                    if (e.Y < 5)
+                    if (e.Y < Band)
                     {
                         return EnumMousePointPosition.MouseSizeTopLeft;
                     }
-                    if (e.Y > -5 + size.Height)
+                    if (e.Y > -Band + size.Height)
                     {
                         return EnumMousePointPosition.MouseSizeBottomLeft;
                     }
@@ -570,13 +570,13 @@ namespace cet2010
                 }
                 else
                 {
-                    if (e.X > -5 + size.Width)
+                    if (e.X > -Band + size.Width)
                     {
-                        if (e.Y < 5)
+                        if (e.Y < Band)
                         {
                             return EnumMousePointPosition.MouseSizeTopRight;
                         }
-                        if (e.Y > -5 + size.Height)
+                        if (e.Y > -Band + size.Height)
                         {
                             return EnumMousePointPosition.MouseSizeBottomRight;
                         }
@@ -584,11 +584,11 @@ namespace cet2010
                     }
                     else
                     {
-                        if (e.Y < 5)
+                        if (e.Y < Band)
                         {
                             return EnumMousePointPosition.MouseSizeTop;
                         }
-                        if (e.Y > -5 + size.Height)
+                        if (e.Y > -Band + size.Height)
                         {
                             return EnumMousePointPosition.MouseSizeBottom;
                         }
@@ -721,15 +721,15 @@ namespace cet2010
 
         private void SaveUserInfo()
         {
-            string text = txtUserName.Text.Trim().Replace("'", "''");
-            string text2 = txtPwd.Text.Trim().Replace("'", "''");
-            string text3 = txtName.Text.Trim().Replace("'", "''");
-            string text4 = txtIDNumber.Text.Trim().Replace("'", "''");
-            string text5 = txtSchool.Text.Trim().Replace("'", "''");
+            string userName = txtUserName.Text.Trim().Replace("'", "''");
+            string pwd = txtPwd.Text.Trim().Replace("'", "''");
+            string name = txtName.Text.Trim().Replace("'", "''");
+            string idNumber = txtIDNumber.Text.Trim().Replace("'", "''");
+            string school = txtSchool.Text.Trim().Replace("'", "''");
 
-            string text6 = "";
+            string photoPath = "";
 
-            string sql = "insert into Tab_User(UserName,PWD,Name,IDNumber,School,PhotoPath) values ('" + text + "','" + text2 + "','" + text3 + "','" + text4 + "','" + text5 + "','" + text6 + "')";
+            string sql = "insert into Tab_User(UserName,PWD,Name,IDNumber,School,PhotoPath) values ('" + userName + "','" + pwd + "','" + name + "','" + idNumber + "','" + school + "','" + photoPath + "')";
 
             DataHelper.DataHelper.CurrentDirectory = _strCurrentDirectory;
 

@@ -308,8 +308,7 @@ namespace cet2010
         #region  锁定键盘钩子处理
 
         /// <summary>
-        /// Returning 1 swallows the key; every other key is passed on through CallNextHookEx. Cases
-        /// 256 and 260 equal WM_KEYDOWN and WM_SYSKEYDOWN.
+        /// Returning 1 swallows the key; every other key is passed on through CallNextHookEx.
         /// </summary>
         private int LowLevelKeyboardProc(int nCode, int wParam, ref KBDLLHOOKSTRUCT lParam)
         {
@@ -317,9 +316,9 @@ namespace cet2010
 
             switch (wParam)
             {
-                case 256:
+                case WM_KEYDOWN:
                 case 257:
-                case 260:
+                case WM_SYSKEYDOWN:
                 case 261:
                     if ((lParam.vkCode == 9) && (lParam.flags == 32)) //ALT+TAB 
                     {

@@ -25,9 +25,8 @@ namespace DataHelper
                 // FileLoadException carrying only the path.
                 sr = new System.IO.StreamReader(FilePath);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string str = e.Message.ToString();
                 throw new System.IO.FileLoadException("Cant't open the file" + FilePath);
             }
         }
@@ -40,13 +39,12 @@ namespace DataHelper
         }
         public string[] read()
         {
-            string[] aa;
             try
             {
                 if (eof) throw new System.IO.EndOfStreamException("End");
                 // On an empty file ReadLine returns null and the Split below throws, which also
                 // comes out as IOException.
-                string a = sr.ReadLine();
+                string line = sr.ReadLine();
                 // The flag is set right after the read, as soon as nothing follows. The last line
                 // is still returned, and only the next call fails. That failure is rethrown as
                 // IOException by the catch below, not as EndOfStreamException.
@@ -54,14 +52,12 @@ namespace DataHelper
                 // Split stops at four pieces, so every comma after the third stays inside the last
                 // field: "1,A,B,x,y" gives "1", "A", "B", "x,y". A line with fewer commas yields
                 // fewer elements, so callers must check Length before indexing.
-                aa = a.Split(new char[] { ',' }, 4);
+                return line.Split(new char[] { ',' }, 4);
             }
             catch (Exception e)
             {
                 throw new System.IO.IOException("Can't read file" + e.ToString());
             }
-
-            return aa;
         }
         /// <summary>
         /// Becomes true once the last line has been returned. Test it before each read instead of
@@ -130,13 +126,12 @@ namespace DataHelper
         /// <returns>资料库联机字符串</returns>
         public string connectionString()
         {
-            string List;
             try
             {
                 if (CurrentDirectory == "") CurrentDirectory = System.IO.Directory.GetCurrentDirectory();
                 // The database file is TestInfo.dll in CurrentDirectory, opened through the Jet
                 // 4.0 OLE DB provider. That provider exists only for 32-bit processes.
-                List = "Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=<DATABASE_PASSWORD>;User ID=Admin;Data Source=" + CurrentDirectory + @"\TestInfo.dll";
+                return "Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=<DATABASE_PASSWORD>;User ID=Admin;Data Source=" + CurrentDirectory + @"\TestInfo.dll";
             }
             catch (Exception e)
             {
@@ -144,7 +139,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1001__获得资料库连结字符串错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 执行连结事务资料库的SQL命令并判定是否成功
@@ -153,7 +147,6 @@ namespace DataHelper
         /// <returns></returns>
         public bool ExecSQLForTransFix(string strSQL)
         {
-            bool Ret;
             try
             {
                 // Uses the command that StartTrans bound to the open connection and transaction,
@@ -162,7 +155,7 @@ namespace DataHelper
                 SqlMyCommand.ExecuteNonQuery();
                 // Returns the flag rather than true, so the caller learns whether the transaction
                 // as a whole is still usable.
-                Ret = blnTran;
+                return blnTran;
             }
             catch (Exception e)
             {
@@ -174,7 +167,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return Ret;
         }
         /// <summary>
         /// 用于在资料库执行SQL命令
@@ -183,7 +175,6 @@ namespace DataHelper
         /// <returns>受影响的行数</returns>
         public int ExecuteSQL(string CmdString)
         {
-            int List;
             try
             {
                 Open();
@@ -191,7 +182,7 @@ namespace DataHelper
                 // DDL, return -1.
                 int Ret = new OleDbCommand(CmdString, cnn).ExecuteNonQuery();
                 Close();
-                List = Ret;
+                return Ret;
             }
             catch (Exception e)
             {
@@ -200,7 +191,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         /// <summary>
@@ -215,7 +205,6 @@ namespace DataHelper
             // Opening and beginning the transaction sit outside the try. A connection failure
             // surfaces as 1003, and the catch only runs once a transaction exists to roll back.
             cnn = OpenCnn();
-            int List;
             OleDbTransaction myOleDbTransaction = cnn.BeginTransaction();
             OleDbCommand mySqlCommand = new OleDbCommand();
             mySqlCommand.Connection = cnn;
@@ -230,8 +219,7 @@ namespace DataHelper
                 }
                 myOleDbTransaction.Commit();
                 Close();
-                List = Ret;
-
+                return Ret;
             }
             catch (Exception e)
             {
@@ -241,7 +229,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// TableName is appended as is, so it must be written the way the database expects a table
@@ -249,8 +236,7 @@ namespace DataHelper
         /// </summary>
         public string GetCmdString(string TableName)
         {
-            String List = "select * from ";
-            return List + TableName;
+            return "select * from " + TableName;
         }
         /// <summary>
         /// 虚拟资料集
@@ -259,7 +245,6 @@ namespace DataHelper
         /// <returns>虚拟资料集</returns>
         public DataSet GetDataSet(string CmdString, string TableName)
         {
-            DataSet List;
             try
             {
                 Open();
@@ -270,7 +255,7 @@ namespace DataHelper
                 // TableName1, TableName2 and so on.
                 MyDataAdapter.Fill(DS, TableName);
                 Close();
-                List = DS;
+                return DS;
             }
             catch (Exception e)
             {
@@ -280,7 +265,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1005__返回数据结果集错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         /// <summary>
@@ -292,7 +276,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet資料表计数</returns>
         public int GetDataSetCount(string CmdString, string TableName, string CName)
         {
-            int List;
             try
             {
                 Open();
@@ -306,7 +289,7 @@ namespace DataHelper
                 // error 1006.
                 int Count = Convert.ToInt32(DS.Tables[TableName].Rows[0][CName].ToString());
                 Close();
-                List = Count;
+                return Count;
             }
             catch (Exception e)
             {
@@ -315,11 +298,9 @@ namespace DataHelper
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         public object GetDataSetFirst(string CmdString, string TableName)
         {
-            object List;
             try
             {
                 Open();
@@ -327,18 +308,18 @@ namespace DataHelper
                 MyDataAdapter.SelectCommand = new OleDbCommand(CmdString, cnn);
                 DataSet DS = new DataSet();
                 MyDataAdapter.Fill(DS, TableName);
-                object Ichachange = null;
+                object FirstValue = null;
 
                 // Tables[0] and Tables[TableName] are the same table, because Fill gives the first
                 // result that name. Returns null when there are no rows, and DBNull.Value when the
                 // first cell is empty; callers must tell these apart.
                 if (DS.Tables[0].Rows.Count > 0)
                 {
-                    Ichachange = DS.Tables[TableName].Rows[0][0];
+                    FirstValue = DS.Tables[TableName].Rows[0][0];
                 }
 
                 Close();
-                List = Ichachange;
+                return FirstValue;
             }
             catch (Exception e)
             {
@@ -347,7 +328,6 @@ namespace DataHelper
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 虚拟DataSet资料集XML格式字串
@@ -356,7 +336,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet资料集XML格式字串</returns>
         public String GetDataSetXML(string CmdString, string TableName)
         {
-            string List;
             try
             {
                 Open();
@@ -368,7 +347,7 @@ namespace DataHelper
                 // becomes an element named TableName, and null columns are left out.
                 string XML = DS.GetXml();
                 Close();
-                List = XML;
+                return XML;
             }
             catch (Exception e)
             {
@@ -377,7 +356,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 打开资料库联机
@@ -405,13 +383,12 @@ namespace DataHelper
         {
             // Same as Open, but it also returns the connection and reports failure as 1003 rather
             // than 1002.
-            OleDbConnection List;
             try
             {
                 string cs = connectionString();
                 cnn = new OleDbConnection(cs);
                 cnn.Open();
-                List = cnn;
+                return cnn;
             }
             catch (Exception e)
             {
@@ -419,7 +396,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1003__打开资料库连结错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 若交易失败，则透过此方法回复交易前的资料状态回复交易前的资料状态(未测试)
@@ -529,12 +505,11 @@ namespace DataHelper
         /// <returns>资料库联机字符串</returns>
         public string connectionString()
         {
-            string List;
             try
             {
                 // The connection string named CET4 in the program's configuration file; unlike the
                 // OleDb classes, this string does not use CurrentDirectory.
-                List = System.Configuration.ConfigurationManager.ConnectionStrings["CET4"].ConnectionString;
+                return System.Configuration.ConfigurationManager.ConnectionStrings["CET4"].ConnectionString;
             }
             catch (Exception e)
             {
@@ -542,7 +517,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1001__获得资料库连结字符串错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 执行连结事务资料库的SQL命令并判定是否成功
@@ -551,12 +525,11 @@ namespace DataHelper
         /// <returns></returns>
         public bool ExecSQLForTransFix(string strSQL)
         {
-            bool Ret;
             try
             {
                 SqlMyCommand.CommandText = strSQL;
                 SqlMyCommand.ExecuteNonQuery();
-                Ret = blnTran;
+                return blnTran;
             }
             catch (Exception e)
             {
@@ -566,7 +539,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return Ret;
         }
         /// <summary>
         /// 用于在资料库执行SQL命令
@@ -575,14 +547,13 @@ namespace DataHelper
         /// <returns>受影响的行数</returns>
         public int ExecuteSQL(string CmdString)
         {
-            int List;
             try
             {
                 Open();
                 // When SET NOCOUNT ON is in effect, the count comes back as -1 as well.
                 int Ret = new SqlCommand(CmdString, cnn).ExecuteNonQuery();
                 Close();
-                List = Ret;
+                return Ret;
             }
             catch (Exception e)
             {
@@ -591,14 +562,12 @@ namespace DataHelper
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         public int ExecuteSQLForTans(string[] ArySepCmdSql)
         {
 
             cnn = OpenCnn();
-            int List;
             // This local transaction hides the field of the same name. ExecuteSQLForTans therefore
             // runs apart from StartTrans, CommitTran and RollBackTran, and never touches blnTran.
             SqlTransaction mySqlTransaction = cnn.BeginTransaction();
@@ -615,8 +584,7 @@ namespace DataHelper
                 }
                 mySqlTransaction.Commit();
                 Close();
-                List = Ret;
-
+                return Ret;
             }
             catch (Exception e)
             {
@@ -626,12 +594,10 @@ namespace DataHelper
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         public string GetCmdString(string TableName)
         {
-            string List = "select * from ";
-            return List + TableName;
+            return "select * from " + TableName;
         }
         /// <summary>
         /// 虚拟资料集
@@ -640,7 +606,6 @@ namespace DataHelper
         /// <returns>虚拟资料集</returns>
         public DataSet GetDataSet(string CmdString, string TableName)
         {
-            DataSet List;
             try
             {
                 Open();
@@ -649,7 +614,7 @@ namespace DataHelper
                 DataSet DS = new DataSet();
                 MyDataAdapter.Fill(DS, TableName);   //更新数据集中的一个表    
                 Close();
-                List = DS;
+                return DS;
             }
             catch (Exception e)
             {
@@ -659,7 +624,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1005__返回数据结果集错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         /// <summary>
@@ -671,7 +635,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet資料表计数</returns>
         public int GetDataSetCount(string CmdString, string TableName, string CName)
         {
-            int List;
             try
             {
                 Open();
@@ -683,7 +646,7 @@ namespace DataHelper
                 // integer text.
                 int Count = Convert.ToInt32(DS.Tables[TableName].Rows[0][CName].ToString());
                 Close();
-                List = Count;
+                return Count;
             }
             catch (Exception e)
             {
@@ -692,11 +655,9 @@ namespace DataHelper
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         public object GetDataSetFirst(string CmdString, string TableName)
         {
-            object List;
             try
             {
                 Open();
@@ -704,16 +665,16 @@ namespace DataHelper
                 MyDataAdapter.SelectCommand = new SqlCommand(CmdString, cnn);
                 DataSet DS = new DataSet();
                 MyDataAdapter.Fill(DS, TableName);
-                object Ichachange = null;
+                object FirstValue = null;
 
                 if (DS.Tables[0].Rows.Count > 0)
                 {
                     // Returns null for no rows and DBNull.Value for an empty first cell.
-                    Ichachange = DS.Tables[TableName].Rows[0][0];
+                    FirstValue = DS.Tables[TableName].Rows[0][0];
                 }
 
                 Close();
-                List = Ichachange;
+                return FirstValue;
             }
             catch (Exception e)
             {
@@ -722,7 +683,6 @@ namespace DataHelper
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 虚拟DataSet资料集XML格式字串
@@ -731,7 +691,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet资料集XML格式字串</returns>
         public String GetDataSetXML(string CmdString, string TableName)
         {
-            string List;
             try
             {
                 Open();
@@ -741,7 +700,7 @@ namespace DataHelper
                 MyDataAdapter.Fill(DS, TableName);
                 string XML = DS.GetXml();
                 Close();
-                List = XML;
+                return XML;
             }
             catch (Exception e)
             {
@@ -750,7 +709,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 打开资料库联机
@@ -776,13 +734,12 @@ namespace DataHelper
         /// </summary>
         public SqlConnection OpenCnn()
         {
-            SqlConnection List;
             try
             {
                 string cs = connectionString();
                 cnn = new SqlConnection(cs);
                 cnn.Open();
-                List = cnn;
+                return cnn;
             }
             catch (Exception e)
             {
@@ -790,7 +747,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1003__打开资料库连结错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 若交易失败，则透过此方法回复交易前的资料状态回复交易前的资料状态
@@ -893,13 +849,12 @@ namespace DataHelper
         /// <returns>资料库联机字符串</returns>
         public string connectionString()
         {
-            string List;
             try
             {
                 if (CurrentDirectory == "") CurrentDirectory = System.IO.Directory.GetCurrentDirectory();
                 // Opens Exam.mdb in CurrentDirectory, which is filled with the working directory
                 // on first use.
-                List = "Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=;User ID=Admin;Data Source=" + CurrentDirectory + @"\Exam.mdb";
+                return "Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=;User ID=Admin;Data Source=" + CurrentDirectory + @"\Exam.mdb";
             }
             catch (Exception e)
             {
@@ -907,7 +862,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1001__获得资料库连结字符串错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 执行连结事务资料库的SQL命令并判定是否成功
@@ -916,12 +870,11 @@ namespace DataHelper
         /// <returns></returns>
         public bool ExecSQLForTransFix(string strSQL)
         {
-            bool Ret;
             try
             {
                 SqlMyCommand.CommandText = strSQL;
                 SqlMyCommand.ExecuteNonQuery();
-                Ret = blnTran;
+                return blnTran;
             }
             catch (Exception e)
             {
@@ -931,7 +884,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1011__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return Ret;
         }
         /// <summary>
         /// 用于在资料库执行SQL命令
@@ -940,13 +892,12 @@ namespace DataHelper
         /// <returns>受影响的行数</returns>
         public int ExecuteSQL(string CmdString)
         {
-            int List;
             try
             {
                 Open();
                 int Ret = new OleDbCommand(CmdString, cnn).ExecuteNonQuery();
                 Close();
-                List = Ret;
+                return Ret;
             }
             catch (Exception e)
             {
@@ -955,14 +906,12 @@ namespace DataHelper
                 e = new Exception("错误描述:1008__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         public int ExecuteSQLForTans(string[] ArySepCmdSql)
         {
 
             cnn = OpenCnn();
-            int List;
             OleDbTransaction myOleDbTransaction = cnn.BeginTransaction();
             OleDbCommand mySqlCommand = new OleDbCommand();
             mySqlCommand.Connection = cnn;
@@ -977,8 +926,7 @@ namespace DataHelper
                 }
                 myOleDbTransaction.Commit();
                 Close();
-                List = Ret;
-
+                return Ret;
             }
             catch (Exception e)
             {
@@ -988,12 +936,10 @@ namespace DataHelper
                 e = new Exception("错误描述:1010__执行资料库命令错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         public string GetCmdString(string TableName)
         {
-            String List = "select * from ";
-            return List + TableName;
+            return "select * from " + TableName;
         }
         /// <summary>
         /// 虚拟资料集
@@ -1002,7 +948,6 @@ namespace DataHelper
         /// <returns>虚拟资料集</returns>
         public DataSet GetDataSet(string CmdString, string TableName)
         {
-            DataSet List;
             try
             {
                 Open();
@@ -1011,7 +956,7 @@ namespace DataHelper
                 DataSet DS = new DataSet();
                 MyDataAdapter.Fill(DS, TableName);
                 Close();
-                List = DS;
+                return DS;
             }
             catch (Exception e)
             {
@@ -1020,7 +965,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1005__返回数据结果集错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
 
         /// <summary>
@@ -1032,7 +976,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet資料表计数</returns>
         public int GetDataSetCount(string CmdString, string TableName, string CName)
         {
-            int List;
             try
             {
                 Open();
@@ -1043,7 +986,7 @@ namespace DataHelper
                 // First row required; a null or non-integer value ends in error 1006.
                 int Count = Convert.ToInt32(DS.Tables[TableName].Rows[0][CName].ToString());
                 Close();
-                List = Count;
+                return Count;
             }
             catch (Exception e)
             {
@@ -1052,11 +995,9 @@ namespace DataHelper
                 e = new Exception("错误描述:1006__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         public object GetDataSetFirst(string CmdString, string TableName)
         {
-            object List;
             try
             {
                 Open();
@@ -1064,16 +1005,16 @@ namespace DataHelper
                 MyDataAdapter.SelectCommand = new OleDbCommand(CmdString, cnn);
                 DataSet DS = new DataSet();
                 MyDataAdapter.Fill(DS, TableName);
-                object Ichachange = null;
+                object FirstValue = null;
 
                 if (DS.Tables[0].Rows.Count > 0)
                 {
                     // Returns null for no rows and DBNull.Value for an empty first cell.
-                    Ichachange = DS.Tables[TableName].Rows[0][0];
+                    FirstValue = DS.Tables[TableName].Rows[0][0];
                 }
 
                 Close();
-                List = Ichachange;
+                return FirstValue;
             }
             catch (Exception e)
             {
@@ -1082,7 +1023,6 @@ namespace DataHelper
                 e = new Exception("错误描述:J001__返回数据结果笔数错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 虚拟DataSet资料集XML格式字串
@@ -1091,7 +1031,6 @@ namespace DataHelper
         /// <returns>虚拟DataSet资料集XML格式字串</returns>
         public String GetDataSetXML(string CmdString, string TableName)
         {
-            string List;
             try
             {
                 Open();
@@ -1101,7 +1040,7 @@ namespace DataHelper
                 MyDataAdapter.Fill(DS, TableName);
                 string XML = DS.GetXml();
                 Close();
-                List = XML;
+                return XML;
             }
             catch (Exception e)
             {
@@ -1110,7 +1049,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1007__返回数据结果XML错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 打开资料库联机
@@ -1136,13 +1074,12 @@ namespace DataHelper
         /// </summary>
         public OleDbConnection OpenCnn()
         {
-            OleDbConnection List;
             try
             {
                 string cs = connectionString();
                 cnn = new OleDbConnection(cs);
                 cnn.Open();
-                List = cnn;
+                return cnn;
             }
             catch (Exception e)
             {
@@ -1150,7 +1087,6 @@ namespace DataHelper
                 e = new Exception("错误描述:1003__打开资料库连结错误!!" + "系统错误信息:" + MSSQL);
                 throw e;
             }
-            return List;
         }
         /// <summary>
         /// 若交易失败，则透过此方法回复交易前的资料状态回复交易前的资料状态(未测试)

@@ -11,7 +11,7 @@ namespace cet2010
     internal class frmSTCX : Form
     {
 
-        private DataHelper.SqlDataHelper DBHelp2 = new DataHelper.SqlDataHelper();
+        private DataHelper.SqlDataHelper DBHelp = new DataHelper.SqlDataHelper();
         private int SQID;
         private string strAnswer;
         private string strTopic = "";
@@ -35,7 +35,7 @@ namespace cet2010
         {
             string SQL = "select SingleQuestionID,QuestionNo,TopicNeeds,WholeQuestionID,RightAnswer from Tab_SingleQuestion where SingleQuestionID=" + PublicInfo.SQID;
 
-            DataSet ds = this.DBHelp2.GetDataSet(SQL, "topic");
+            DataSet ds = this.DBHelp.GetDataSet(SQL, "topic");
 
             if (ds.Tables["topic"].Rows.Count > 0)
             {
@@ -48,7 +48,7 @@ namespace cet2010
                 + "FROM Tab_Option "
                 + " WHERE SingleQuestionID = " + ds.Tables["topic"].Rows[0]["SingleQuestionID"] + "  order by OptionNo ";
 
-                DataSet ds1 = this.DBHelp2.GetDataSet(SQL, "Option");
+                DataSet ds1 = this.DBHelp.GetDataSet(SQL, "Option");
 
                 strTopic = strTopic + "<table id='tab" + ds.Tables["topic"].Rows[0]["SingleQuestionID"].ToString() + "' border='0'>";
 
